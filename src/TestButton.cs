@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TestButton : MonoBehaviour {
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

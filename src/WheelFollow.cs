@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class WheelFollow : MonoBehaviour {
+
+	public	WheelCollider	wheel;
+	Vector3	pos;
+	Quaternion	rot;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	// Update is called once per frame
+	void Update () {
+		// Copies the collider's simulated pose each frame so the mesh follows suspension and spin.
+		wheel.GetWorldPose(out pos,out rot);
+		transform.position = pos; 
+		transform.rotation = rot;
+	}
+}
