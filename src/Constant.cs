@@ -74,3 +74,35 @@ public sealed class SRTags
 
     public static IList<string> All { get { return __all; } }
 }
+
+/// <summary>
+/// DontWithWheel and Trigger read fixed indexes into __all, so reorder the array and these properties
+/// together; each Layer's index is the engine's layer number.
+/// </summary>
+public sealed class SRLayers
+{
+    private const string _tsInternal = "1.2.1-Unity4";
+
+    private SRLayers()
+    {
+    }
+
+    /// <summary>
+    /// Wrapped read-only so callers of All cannot add or replace layers.
+    /// </summary>
+    private static IList<Layer> __all = new ReadOnlyCollection<TypeSafe.Layer>(
+        new[] { new Layer("DontWithWheel", 8), new Layer("Trigger", 9) }
+    );
+
+    public static Layer DontWithWheel
+    {
+        get { return __all[0]; }
+    }
+
+    public static Layer Trigger
+    {
+        get { return __all[1]; }
+    }
+
+    public static IList<Layer> All { get { return __all; } }
+}
