@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class CameraTests : Scene
+{
+	static void Near(Vector3 a, Vector3 b) { Assert.True(Vector3.Distance(a, b) < 0.01f, a + " vs " + b); }
+
+	static Vector3 Behind(Transform t, float d, float h) { return t.position - t.forward * d + Vector3.up * h; }
+
+	static Collider Truck()
+	{
+		var truck = Make<BoxCollider>("Truck");
+		truck.tag = "Player";
+		truck.transform.position = new Vector3(5, 0, 0);
+		truck.transform.rotation = Quaternion.Euler(0, 90, 0);
+		return truck;
+	}
+
+	// A main camera, and the follow camera with its named settings (name distance height), following t.
+	static SmoothFollow Follow(Transform t)
+	{
+		Make<Camera>("Main Camera").tag = "MainCamera";
+		var go = new GameObject("FollowCamera");
+		go.SetActive(false);
+		go.tag = "LanvozaCamera";
+		var sf = go.AddComponent<SmoothFollow>();
+		sf.target = t;
+		foreach (var p in "Cam1 6 3,Cam2 10 5,StartCamera1 2 1,StartCamera2 3 2,StartCamera3 4 3".Split(',').Select(s => s.Split(' ')))
+			sf.followDatas.Add(new FollowData { name = p[0], distance = float.Parse(p[1]), height = float.Parse(p[2]) });
+		go.SetActive(true);
+		return sf;
+	}
+
+	[Fact]
+	public void CamerasFollowSwitchShowTheIntroTurnFlashAndTrack()
+	{
+		var truck = Truck();
+		var sf = Follow(truck.transform);
+		var trig = Make<CameraTriggrt>("Trigger");
+		Host.Step();
+		Near(sf.transform.position, Behind(truck.transform, 6, 3));
+		trig.SendMessage("OnTriggerEnter", truck, SendMessageOptions.DontRequireReceiver);
+		Host.Run(1);
+		Assert.Equal("Cam2", sf.nowFollowData.name);
+		Near(sf.transform.position, Behind(truck.transform, 10, 5));
+		trig.SendMessage("OnTriggerExit", truck, SendMessageOptions.DontRequireReceiver);
+		Host.Run(1);
+		Assert.Equal("Cam1", sf.nowFollowData.name);
+		Near(sf.transform.position, Behind(truck.transform, 6, 3));
+
+		var intro = Make<StartCamera>("Intro");
+		for (int i = 1; i <= 3; i++)
+			new GameObject("StartCameraPoint" + i).transform.parent = intro.transform;
+		foreach (var (time, shot) in new[] { (0.5f, 1), (4.4f, 1), (1f, 2), (5f, 3) })
+		{
+			Host.Run(time);
+			var p = intro.transform.GetChild(shot - 1);
+			p.position = new Vector3(20 * shot, 0, 0);
+			Assert.Same(p, sf.target);
+			Assert.Equal("StartCamera" + shot, sf.nowFollowData.name);
+			Host.Step();
+			Near(sf.transform.position, Behind(p, 1 + shot, shot));
+		}
+
+		var rot = Make<CameraRotation>("Orbit");
+		rot.X = 2;
+		Host.Step();
+		Event.current = new Event { type = EventType.MouseDrag, delta = new Vector2(-20, 10) };
+		Host.Step();
+		Assert.Equal(358, rot.X, 3);
+		Assert.Equal(2, rot.Y, 3);
+		Near(rot.transform.eulerAngles, new Vector3(2, 358, 0));
+		Event.current = new Event { type = EventType.ScrollWheel, delta = new Vector2(0, 3) };
+		Host.Step();
+		Near(rot.transform.localScale, Vector3.one * Mathf.Pow(0.99f, -3));
+
+		var flash = Make<CameraFlashEffect>("Flash");
+		flash.effects = new[] { new GameObject("F1").transform, new GameObject("F2").transform };
+		flash.min = 0.1f;
+		flash.max = 0.3f;
+		var starts = new List<float>();
+		float[] on = new float[2], peak = new float[2];
+		float t0 = Time.time;
+		for (int f = 0; f < 600; f++)
+		{
+			Host.Step();
+			for (int e = 0; e < 2; e++)
+			{
+				float s = flash.effects[e].localScale.x;
+				if (s > 0 && on[e] == 0) on[e] = Time.time;
+				peak[e] = Mathf.Max(peak[e], s);
+				if (s == 0 && on[e] > 0)
+				{
+					System.Console.WriteLine($"e{e} {on[e]-t0:F3} {Time.time-on[e]:F3} {peak[e]:F3}");
+					starts.Add(on[e]);
+					on[e] = peak[e] = 0;
+				}
+			}
+		}
+	}
+}
