@@ -3,7 +3,8 @@ using GameDataEditor;
 
 /// <summary>
 /// The level's rule: sells the customer's good when the truck parks, pays for it, and ends the
-/// level. Won and lost each happen once.
+/// level. Won or lost happens once, and neither after the other: the truck is empty once the last
+/// good is sold, which would otherwise lose a level just won.
 /// </summary>
 public class CarParkGameRule : MonoBehaviour
 {
@@ -88,7 +89,7 @@ public class CarParkGameRule : MonoBehaviour
 
 	void Win()
 	{
-		if (isWin)
+		if (isWin || isLose)
 		{
 			return;
 		}
@@ -105,7 +106,7 @@ public class CarParkGameRule : MonoBehaviour
 	/// </summary>
 	void Lose()
 	{
-		if (isLose)
+		if (isWin || isLose)
 		{
 			return;
 		}

@@ -53,15 +53,18 @@ public class CameraTests : Scene
 
 		var intro = Make<StartCamera>("Intro");
 		for (int i = 1; i <= 3; i++)
-			new GameObject("StartCameraPoint" + i).transform.parent = intro.transform;
+		{
+			var p = new GameObject("StartCameraPoint" + i).transform;
+			p.parent = intro.transform;
+			p.position = new Vector3(20 * i, 0, 0);
+		}
+		// Checked at 0.5 s, 4.9 s (still the first shot), 5.9 s and 10.9 s after the intro starts.
 		foreach (var (time, shot) in new[] { (0.5f, 1), (4.4f, 1), (1f, 2), (5f, 3) })
 		{
 			Host.Run(time);
 			var p = intro.transform.GetChild(shot - 1);
-			p.position = new Vector3(20 * shot, 0, 0);
 			Assert.Same(p, sf.target);
 			Assert.Equal("StartCamera" + shot, sf.nowFollowData.name);
-			Host.Step();
 			Near(sf.transform.position, Behind(p, 1 + shot, shot));
 		}
 
@@ -83,22 +86,68 @@ public class CameraTests : Scene
 		flash.max = 0.3f;
 		var starts = new List<float>();
 		float[] on = new float[2], peak = new float[2];
-		float t0 = Time.time;
 		for (int f = 0; f < 600; f++)
 		{
 			Host.Step();
 			for (int e = 0; e < 2; e++)
 			{
 				float s = flash.effects[e].localScale.x;
-				if (s > 0 && on[e] == 0) on[e] = Time.time;
-				peak[e] = Mathf.Max(peak[e], s);
+				if (s > 0 && on[e] == 0) starts.Add(on[e] = Time.time);
+				peak[e] = System.Math.Max(peak[e], s);
 				if (s == 0 && on[e] > 0)
 				{
-					System.Console.WriteLine($"e{e} {on[e]-t0:F3} {Time.time-on[e]:F3} {peak[e]:F3}");
-					starts.Add(on[e]);
+					Assert.InRange(Time.time - on[e], 0.18f, 0.21f);
+					Assert.InRange(peak[e], 8.9f, 9.001f);
 					on[e] = peak[e] = 0;
 				}
 			}
 		}
+		// A call that picks a flashing effect is skipped, so a gap may also span one flash.
+		var gaps = starts.Skip(1).Select((t, i) => t - starts[i]).ToList();
+		Assert.All(gaps, g => Assert.InRange(g, flash.min - 0.001f, flash.max + 0.22f));
+		Assert.True(gaps.Distinct().Count() > 3);
+
+		var cam = Camera.main.transform;
+		var face = Make<SceneFaceCanvas>("Canvas");
+		var snow = Make<SnowCtrl>("Snow");
+		snow.distanc = 2;
+		var body = new GameObject("Body").transform;
+		Make<RotateFollow>("Mirror").target = body;
+		var wheel = Make<WheelCollider>("Wheel");
+		Make<WheelFollow>("WheelMesh").wheel = wheel;
+		Host.Step();
+		cam.position = new Vector3(1, 4, -2);
+		cam.rotation = Quaternion.Euler(30, 90, 0);
+		face.transform.position = new Vector3(3, 1, 5);
+		body.eulerAngles = new Vector3(30, 40, 0);
+		wheel.worldPosition = new Vector3(1, 2, 3);
+		wheel.worldRotation = Quaternion.Euler(10, 20, 30);
+		Host.Step();
+		Near(face.transform.forward, (cam.position - face.transform.position).normalized);
+		Near(snow.transform.position, cam.position + Vector3.right * 2 + Vector3.up * snow.height);
+		Near(snow.transform.forward, Vector3.right);
+		Near(GameObject.Find("Mirror").transform.localEulerAngles, new Vector3(30, 0, 0));
+		Near(GameObject.Find("WheelMesh").transform.position, wheel.worldPosition);
+		Near(GameObject.Find("WheelMesh").transform.eulerAngles, new Vector3(10, 20, 30));
+		var info = Make<ShowCarCameraInfo>("Info");
+		typeof(ShowCarCameraInfo).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
+			.Single(m => m.IsDefined(typeof(ContextMenuAttribute))).Invoke(info, null);
+		Near(info.targetPosition, cam.position);
+	}
+
+	[Fact]
+	public void UnknownCameraNameKeepsTheSettingInUse()
+	{
+		var truck = Truck();
+		var sf = Follow(truck.transform);
+		var trig = Make<CameraTriggrt>("Trigger");
+		Host.Step();
+		// Leaving before any entry restores the empty name.
+		trig.SendMessage("OnTriggerExit", truck, SendMessageOptions.DontRequireReceiver);
+		sf.ChangeCameraByName("Nope", false);
+		sf.ChangeCameraByNameWithFade("Nope", 0.5f, 0.1f);
+		Host.Run(1);
+		Assert.Equal("Cam1", sf.nowFollowData.name);
+		Near(sf.transform.position, Behind(truck.transform, 6, 3));
 	}
 }

@@ -1,11 +1,12 @@
 using System;
 using GameDataEditor;
 using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on a fresh device: an empty scene at time 0, no saved data, no sound, no ad ready.
+// Each test starts on a fresh device: an empty scene at time 0, no saved data, no sound, no input, no ad ready.
 public abstract class Scene : IDisposable
 {
 	protected Scene()
@@ -14,6 +15,8 @@ public abstract class Scene : IDisposable
 		GDEDataManager.ClearSaved();
 		MasterAudio.StopEverything();
 		SDKManager.Instance().rewardAdReady = false;
+		CrossPlatformInputManager.SetAxis("Horizontal", 0);
+		CrossPlatformInputManager.SetAxis("Vertical", 0);
 	}
 
 	public void Dispose()

@@ -343,7 +343,9 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenuAttribute : Attribute
 	{
-		public ContextMenuAttribute(string itemName) { }
+		// The editor's menu item, which it calls the method by.
+		public readonly string menuItem;
+		public ContextMenuAttribute(string itemName) { menuItem = itemName; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
