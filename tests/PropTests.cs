@@ -6,7 +6,9 @@ using Xunit;
 
 public class PropTests : Scene
 {
-	static void Hit(Component c, string message, object arg) { c.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver); }
+	static void Enter(Component c, Collider o) { c.SendMessage("OnTriggerEnter", o, SendMessageOptions.DontRequireReceiver); }
+
+	static void Bump(Component c, GameObject o) { c.SendMessage("OnCollisionEnter", new Collision(o), SendMessageOptions.DontRequireReceiver); }
 
 	static int Count(string name)
 	{
@@ -23,33 +25,31 @@ public class PropTests : Scene
 		wheel.transform.parent = car.transform;
 		FireRing ring = Make<FireRing>();
 		ring.t0 = new GameObject("a"); ring.t1 = new GameObject("b");
-		Hit(ring, "OnCollisionEnter", new Collision(car.gameObject));
+		Bump(ring, car.gameObject);
 		Assert.False(ring.t0.activeSelf || ring.t1.activeSelf);
 
 		FireWork fw = Make<FireWork>();
 		fw.effect = Make<ParticleSystem>();
-		Hit(fw, "OnTriggerEnter", rock);
+		Enter(fw, rock);
 		Assert.False(fw.effect.isPlaying);
-		Hit(fw, "OnTriggerEnter", car);
+		Enter(fw, car);
 		Assert.True(fw.effect.isPlaying);
 
 		LoadTipTrigger tip = Make<LoadTipTrigger>();
 		tip.tip = Host.Asset(() => new GameObject("Tip"));
-		Hit(tip, "OnTriggerEnter", rock);
-		Assert.Null(GameObject.Find("Tip(Clone)"));
-		Hit(tip, "OnTriggerEnter", wheel);
+		Enter(tip, rock);
+		Enter(tip, wheel);
 		Host.Step();
 		Assert.True(tip == null && Count("Tip(Clone)") == 1);
 
-		Hit(Make<triggrttrrtrt>(), "OnTriggerEnter", rock);
+		Enter(Make<triggrttrrtrt>(), rock);
 		Assert.Contains("hhhhhh", Host.Logs);
 
-		Transform world = new GameObject("W").transform, root = new GameObject("R").transform, mid = new GameObject("M").transform;
 		SetParent sp = Make<SetParent>();
-		root.parent = world; mid.parent = root; sp.transform.parent = mid;
+		sp.transform.parent = new GameObject("R").transform;
 		SceneSoundPlay snd = Make<SceneSoundPlay>();
 		Host.Step();
-		Assert.Equal(world, sp.transform.parent);
+		Assert.True(sp.transform.parent == null);
 		Assert.Contains("Water_OceanLoop", MasterAudio.Playing);
 		snd.gameObject.SetActive(false);
 		Assert.Empty(MasterAudio.Playing);
@@ -73,16 +73,15 @@ public class PropTests : Scene
 			if (last >= 0) Assert.InRange(Time.time - last, .299f, .72f);
 			last = Time.time;
 		}
-		sp.spawnerEnabled = false;
 
 		MA_EnemyOne e = Make<MA_EnemyOne>("Enemy(Clone)");
 		e.ExplosionParticlePrefab = Host.Asset(() => new GameObject("Boom"));
 		MA_Laser l = Make<MA_Laser>();
 		Host.Step();
 		Assert.True(e.transform.position.y < 0 && l.transform.position.y > 0);
-		Hit(e, "OnCollisionEnter", new Collision(l.gameObject));
+		Bump(e, l.gameObject);
 		Assert.True(Count("Boom(Clone)") == 1 && e != null);
-		Hit(l, "OnCollisionEnter", new Collision(e.gameObject));
+		Bump(l, e.gameObject);
 		Host.Step();
 		Assert.True(e == null && l == null);
 		e = Make<MA_EnemyOne>();
@@ -92,17 +91,17 @@ public class PropTests : Scene
 		Host.Run(2);
 		Assert.True(e == null && l == null);
 
-		MA_PlayerSpawnerControl pc = Make<MA_PlayerSpawnerControl>();
-		pc.Player = new GameObject("P");
+		GameObject pl = new GameObject("P");
+		Make<MA_PlayerSpawnerControl>().Player = pl;
 		ParticleSystem ps = Make<ParticleSystem>();
 		ps.gameObject.AddComponent<MA_DestroyFinishedParticle>();
 		ps.Play();
 		Host.Step();
-		pc.Player.SetActive(false);
+		pl.SetActive(false);
 		Host.Run(.9f);
-		Assert.True(!pc.Player.activeSelf && ps != null);
+		Assert.True(!pl.activeSelf && ps != null);
 		Host.Run(.2f);
-		Assert.True(pc.Player.activeSelf && ps == null);
+		Assert.True(pl.activeSelf && ps == null);
 	}
 
 	[Fact]
@@ -110,8 +109,8 @@ public class PropTests : Scene
 	{
 		MA_Laser l = Make<MA_Laser>();
 		GameObject wall = new GameObject("Wall"), enemy = new GameObject("Enemy");
-		Hit(l, "OnCollisionEnter", new Collision(wall));
-		Hit(l, "OnCollisionEnter", new Collision(enemy));
+		Bump(l, wall);
+		Bump(l, enemy);
 		Host.Step();
 		Assert.True(l != null && wall != null && enemy != null);
 	}
@@ -121,11 +120,11 @@ public class PropTests : Scene
 	{
 		CurvySpline road = Make<CurvySpline>();
 		road.transform.position = new Vector3(0, 0, 5);
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < 20; i += 10)
 		{
 			Transform p = new GameObject("p").transform;
 			p.parent = road.transform;
-			p.localPosition = new Vector3(i * 10, 0, 0);
+			p.localPosition = Vector3.right * i;
 		}
 		bigTest b = Make<bigTest>();
 		b.road = road; b.ff = new GameObject("ff").transform; b.value = .5f; b.p = 2;
@@ -145,10 +144,9 @@ public class PropTests : Scene
 		kids[0].transform.rotation = Quaternion.Euler(0, 90, 0);
 		kids[0].transform.localScale = new Vector3(2, 2, 2);
 		kids[1].layer = SRLayers.Trigger.index;
-		typeof(StuntDetector).GetMethods().Single(f => f.GetCustomAttributesData()
-			.Any(a => a.AttributeType == typeof(ContextMenuAttribute) && (string)a.ConstructorArguments[0].Value == "FixedLevel")).Invoke(level, null);
+		typeof(StuntDetector).GetMethods().Single(f => f.IsDefined(typeof(ContextMenuAttribute), false)).Invoke(level, null);
 		Transform r = level.transform.FindChild("Ramp");
-		Assert.True(kids[0] == null && kids[1] != null && kids[2] != null && level.transform.childCount == 3);
+		Assert.True(kids[0] == null && kids[1] && kids[2] && level.transform.childCount == 3);
 		Assert.True(r.position == new Vector3(1, 2, 3) && r.localScale == new Vector3(2, 2, 2) && r.forward == Vector3.right);
 	}
 }

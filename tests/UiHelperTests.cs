@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -84,8 +85,7 @@ public class UiHelperTests : Scene
 
 		GetColorData c = Make<GetColorData>();
 		c.nowColor = new Color(.5f, .25f, 1);
-		typeof(GetColorData).GetMethods().Single(f => f.GetCustomAttributesData()
-			.Any(a => a.AttributeType == typeof(ContextMenuAttribute) && (string)a.ConstructorArguments[0].Value == "获取颜色")).Invoke(c, null);
+		typeof(GetColorData).GetMethods().Single(f => f.GetCustomAttribute<ContextMenuAttribute>()?.menuItem == "获取颜色").Invoke(c, null);
 		Assert.Equal("127,63,255,255", c.colordata);
 
 		MeshRenderer r = Make<MeshRenderer>(), child = Make<MeshRenderer>();
