@@ -26,23 +26,20 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Cloner.Clone(go);
-			copy.name = go.name + "(Clone)";
-			if (copy.activeInHierarchy) Host.Activate(copy);
-			if (original is GameObject) return copy;
-			return copy.components[go.components.IndexOf((Component)original)];
-		}
+		public static Object Instantiate(Object original) { return Instantiate(original, null); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
+			return Instantiate(original, t => { t.position = position; t.rotation = rotation; });
+		}
+
+		// Copies the whole hierarchy, named "<name>(Clone)", then wakes it when active.
+		static Object Instantiate(Object original, Action<Transform> place)
+		{
 			GameObject go = original as GameObject ?? ((Component)original).gameObject;
 			GameObject copy = Cloner.Clone(go);
 			copy.name = go.name + "(Clone)";
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
+			if (place != null) place(copy.transform);
 			if (copy.activeInHierarchy) Host.Activate(copy);
 			if (original is GameObject) return copy;
 			return copy.components[go.components.IndexOf((Component)original)];
