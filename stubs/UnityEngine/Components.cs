@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 	}
 
 	public struct Color32
@@ -145,25 +143,21 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		// What the scripts asked of it, for the host to read.
-		public List<string> triggers = new List<string>();
+		// The IK weights the scripts set, for the host to read; nothing is animated.
 		public Dictionary<AvatarIKGoal, float> ikPositionWeights = new Dictionary<AvatarIKGoal, float>();
-		public Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
-		public Dictionary<AvatarIKGoal, Quaternion> ikRotations = new Dictionary<AvatarIKGoal, Quaternion>();
 
-		public void SetTrigger(string name) { triggers.Add(name); }
+		public void SetTrigger(string name) { }
 		public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ikPositionWeights[goal] = value; }
-		public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[goal] = goalPosition; }
-		public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { ikRotations[goal] = goalRotation; }
+		public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { }
+		public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { }
 	}
 
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
 		public Vector3 velocity, angularVelocity;
-		public bool sleeping;
 
-		public void Sleep() { sleeping = true; }
+		public void Sleep() { }
 	}
 
 	public class Collider : Component

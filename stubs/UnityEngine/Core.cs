@@ -348,7 +348,6 @@ namespace UnityEngine
 
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 		public void Translate(float x, float y, float z) { position += rotation * new Vector3(x, y, z); }
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
 		public Vector3 InverseTransformPoint(Vector3 p)

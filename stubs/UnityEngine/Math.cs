@@ -215,7 +215,6 @@ namespace UnityEngine
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
@@ -225,7 +224,6 @@ namespace UnityEngine
 			if (Math.Abs(target - current) <= maxDelta) return target;
 			return current + Math.Sign(target - current) * maxDelta;
 		}
-		public static bool Approximately(float a, float b) { return Math.Abs(a - b) < 1e-5f; }
 	}
 
 	public static class Random
