@@ -8,6 +8,20 @@ using GameDataEditor;
 public class Garage : MonoBehaviour
 {
 	public int index;
+	public PlayerInfoWindows playerInfo;
+	public InGamePlayerIdu inGamePlayer;
+
+	void Start()
+	{
+		if (playerInfo != null)
+		{
+			playerInfo.LoadData(GetNowCar());
+		}
+		if (inGamePlayer != null)
+		{
+			inGamePlayer.LoadData(GetNowCar());
+		}
+	}
 
 	public GDECarData GetNowCar()
 	{

@@ -172,9 +172,9 @@ public class DataGarageTests : Scene
 		idu.name1 = UI<Text>();
 		idu.name2 = UI<Text>();
 		idu.otherInfo = UI<Text>();
+		garage.playerInfo = info;
+		garage.inGamePlayer = idu;
 		Host.Step();
-		info.LoadData(garage.GetNowCar());
-		idu.LoadData(garage.GetNowCar());
 		Assert.Equal(new[] { "Name:Lucy", "From:Ohio", "Age:  28" }, new[] { info.playerName.text, info.comeFrom.text, info.age.text });
 		Assert.Equal(new[] { "Lucy", "Lucy", "Age:28\nFrom:Ohio" }, new[] { idu.name1.text, idu.name2.text, idu.otherInfo.text });
 		Assert.Equal("driver2", info.head.sprite.name);
