@@ -29,7 +29,7 @@ public class PropTests : Scene
 		Assert.False(ring.t0.activeSelf || ring.t1.activeSelf);
 
 		FireWork fw = Make<FireWork>();
-		fw.effect = Make<ParticleSystem>();
+		fw.effect = Effect();
 		Enter(fw, rock);
 		Assert.False(fw.effect.isPlaying);
 		Enter(fw, car);
@@ -75,11 +75,13 @@ public class PropTests : Scene
 		}
 
 		MA_EnemyOne e = Make<MA_EnemyOne>("Enemy(Clone)");
-		e.ExplosionParticlePrefab = Host.Asset(() => new GameObject("Boom"));
+		e.ExplosionParticlePrefab = Host.Asset(() => new GameObject("Boom", typeof(ParticleSystem), typeof(MA_DestroyFinishedParticle)));
+		e.ExplosionParticlePrefab.GetComponent<ParticleSystem>().duration = 1.5f;
 		MA_Laser l = Make<MA_Laser>();
 		Host.Step();
 		Assert.True(e.transform.position.y < 0 && l.transform.position.y > 0);
 		Bump(e, l.gameObject);
+		GameObject boom = GameObject.Find("Boom(Clone)");
 		Assert.True(Count("Boom(Clone)") == 1 && e != null);
 		Bump(l, e.gameObject);
 		Host.Step();
@@ -87,9 +89,9 @@ public class PropTests : Scene
 		e = Make<MA_EnemyOne>();
 		l = Make<MA_Laser>();
 		Host.Run(0.6f);
-		Assert.True(e != null && l != null);
+		Assert.True(e != null && l != null && boom != null);
 		Host.Run(2);
-		Assert.True(e == null && l == null);
+		Assert.True(e == null && l == null && boom == null);
 
 		GameObject pl = new GameObject("P");
 		Make<MA_PlayerSpawnerControl>().Player = pl;

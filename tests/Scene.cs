@@ -28,4 +28,15 @@ public abstract class Scene : IDisposable
 	{
 		return new GameObject(name).AddComponent<T>();
 	}
+
+	// A particle system set in the scene not to play on awake, so it waits for a script to play it.
+	protected static ParticleSystem Effect()
+	{
+		GameObject go = new GameObject("fx");
+		go.SetActive(false);
+		ParticleSystem ps = go.AddComponent<ParticleSystem>();
+		ps.playOnAwake = false;
+		go.SetActive(true);
+		return ps;
+	}
 }

@@ -32,7 +32,7 @@ public class StuntTests : Scene
 		var car = Make<CarItem>("car");
 		car.normalState = Make<MeshRenderer>("normal").gameObject;
 		car.breakState = Make<MeshRenderer>("broken").gameObject;
-		car.par = car.gameObject.AddComponent<ParticleSystem>();
+		car.par = Effect();
 		wheel = Make<WheelCollider>("wheel");
 		wheel.gameObject.AddComponent<WheelColiiderEnter>();
 		wheel.groundCollider = car.gameObject.AddComponent<BoxCollider>();
@@ -75,7 +75,7 @@ public class StuntTests : Scene
 		Assert.True(Broken(car));
 		Assert.False(Broken(shortStay));
 		Assert.Single(MasterAudio.Playing, "Explo_Small");
-		Assert.True(car.par.isPlaying);
+		Assert.True(car.par.isPlaying && !shortStay.par.isPlaying);
 		Assert.Equal("汽车+200", Top());
 		Assert.True(prop != null);
 		Host.Run(3);

@@ -120,6 +120,8 @@ namespace UnityEngine
 	{
 		public float duration = 1f;
 		public float emissionRate, startSpeed, startLifetime;
+		// Plays when its object becomes active in the scene, as Unity's default.
+		public bool playOnAwake = true;
 		float playedAt;
 
 		public bool isPlaying { get; private set; }

@@ -163,9 +163,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		// Awake, then OnEnable, for a script on an active object.
+		// Awake, then OnEnable, for a script on an active object; a particle system plays on awake.
 		internal static void Wake(Component c)
 		{
+			if (c is ParticleSystem ps && ps.playOnAwake) ps.Play();
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null || mb.awoken) return;
 			mb.awoken = true;
@@ -183,6 +184,7 @@ namespace UnityEngine
 		static void Toggle(GameObject go, bool on, bool top)
 		{
 			if (!top && !go.active) return;
+			if (on) go.components.OfType<ParticleSystem>().ToList().ForEach(Wake);
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
 			{
 				if (on && !mb.awoken) Wake(mb);
