@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -14,6 +15,10 @@ public class SmoothFollow : MonoBehaviour
 	/// How fast, in units a second, distance and height move to a setting chosen with smooth.
 	/// </summary>
 	public float changeSpeed = 10f;
+	/// <summary>
+	/// The full-screen overlay that hides a cut made with a fade.
+	/// </summary>
+	public Image fadeImage;
 	float distance;
 	float height;
 	bool smooth;
@@ -71,17 +76,36 @@ public class SmoothFollow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The cut is made once fadeTime has passed, hidden by the fade.
+	/// The overlay turns opaque over fadeTime, the cut is made, the overlay stays for waitTime, then
+	/// clears over fadeTime.
 	/// </summary>
 	public void ChangeCameraByNameWithFade(string name, float fadeTime, float waitTime)
 	{
-		StartCoroutine(ChangeAfterFade(name, fadeTime));
+		StartCoroutine(ChangeAfterFade(name, fadeTime, waitTime));
 	}
 
-	IEnumerator ChangeAfterFade(string name, float fadeTime)
+	IEnumerator ChangeAfterFade(string name, float fadeTime, float waitTime)
 	{
-		yield return new WaitForSeconds(fadeTime);
+		yield return Fade(0, 1, fadeTime);
 		ChangeCameraByName(name, false);
+		yield return new WaitForSeconds(waitTime);
+		yield return Fade(1, 0, fadeTime);
+	}
+
+	IEnumerator Fade(float from, float to, float fadeTime)
+	{
+		for (float t = 0; t < fadeTime; t += Time.deltaTime)
+		{
+			SetFadeAlpha(Mathf.Lerp(from, to, t / fadeTime));
+			yield return null;
+		}
+		SetFadeAlpha(to);
+	}
+
+	void SetFadeAlpha(float alpha)
+	{
+		Color c = fadeImage.color;
+		fadeImage.color = new Color(c.r, c.g, c.b, alpha);
 	}
 }
 

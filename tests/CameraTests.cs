@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class CameraTests : Scene
@@ -28,6 +29,8 @@ public class CameraTests : Scene
 		go.tag = "LanvozaCamera";
 		var sf = go.AddComponent<SmoothFollow>();
 		sf.target = t;
+		sf.fadeImage = Make<Image>("Fade");
+		sf.fadeImage.color = new Color(0, 0, 0, 0);
 		foreach (var p in "Cam1 6 3,Cam2 10 5,StartCamera1 2 1,StartCamera2 3 2,StartCamera3 4 3".Split(',').Select(s => s.Split(' ')))
 			sf.followDatas.Add(new FollowData { name = p[0], distance = float.Parse(p[1]), height = float.Parse(p[2]) });
 		go.SetActive(true);
@@ -58,11 +61,25 @@ public class CameraTests : Scene
 			p.parent = intro.transform;
 			p.position = new Vector3(20 * i, 0, 0);
 		}
-		// Checked at 0.5 s, 4.9 s (still the first shot), 5.9 s and 10.9 s after the intro starts.
-		foreach (var (time, shot) in new[] { (0.5f, 1), (4.4f, 1), (1f, 2), (5f, 3) })
+		float t0 = Time.time;
+		void At(float t) { Host.Run(t0 + t - Time.time); }
+		// The first shot from 0.1 s; the second and third 5 s apart, each cut under a fade that rises
+		// for 0.5 s, holds for 0.1 s and clears for 0.5 s.
+		for (int shot = 1; shot <= 3; shot++)
 		{
-			Host.Run(time);
+			float s = 5 * (shot - 1);
 			var p = intro.transform.GetChild(shot - 1);
+			if (shot > 1)
+			{
+				At(s + 0.35f);
+				Assert.InRange(sf.fadeImage.color.a, 0.1f, 0.9f);
+				Assert.Equal("StartCamera" + (shot - 1), sf.nowFollowData.name);
+				At(s + 0.68f);
+				Assert.Equal(1f, sf.fadeImage.color.a);
+				Assert.Equal("StartCamera" + shot, sf.nowFollowData.name);
+			}
+			At(s + (shot > 1 ? 1.3f : 0.5f));
+			Assert.Equal(0f, sf.fadeImage.color.a);
 			Assert.Same(p, sf.target);
 			Assert.Equal("StartCamera" + shot, sf.nowFollowData.name);
 			Near(sf.transform.position, Behind(p, 1 + shot, shot));
@@ -146,6 +163,8 @@ public class CameraTests : Scene
 		trig.SendMessage("OnTriggerExit", truck, SendMessageOptions.DontRequireReceiver);
 		sf.ChangeCameraByName("Nope", false);
 		sf.ChangeCameraByNameWithFade("Nope", 0.5f, 0.1f);
+		Host.Run(0.55f);
+		Assert.Equal(1f, sf.fadeImage.color.a);
 		Host.Run(1);
 		Assert.Equal("Cam1", sf.nowFollowData.name);
 		Near(sf.transform.position, Behind(truck.transform, 6, 3));
