@@ -13,13 +13,14 @@ public class Garage : MonoBehaviour
 
 	void Start()
 	{
+		GDECarData car = GetNowCar();
 		if (playerInfo != null)
 		{
-			playerInfo.LoadData(GetNowCar());
+			playerInfo.LoadData(car);
 		}
 		if (inGamePlayer != null)
 		{
-			inGamePlayer.LoadData(GetNowCar());
+			inGamePlayer.LoadData(car);
 		}
 	}
 
