@@ -44,7 +44,9 @@ public class GoodTriger : MonoBehaviour
         }
 
         // The empty-time counter restarts whenever any cargo is back in the volume, so only an
-        // unbroken 4 s of emptiness counts.
+        // unbroken 4 s of emptiness counts. Cargo destroyed inside the volume sends no exit, so
+        // its null entry is cleared first.
+        ClearUpEmpty();
         if (goods.Count <= 0)
         {
             noGoodTime += Time.deltaTime;

@@ -27,7 +27,7 @@ public class RewardResponses : MonoBehaviour {
         int coin = int.Parse(DesiredMoney.text);
         Main.Sington ().GetUserData ().money += coin;
 		if (FlyText != null)
-			FlyText.text = "+" + TargetText.text;
+			FlyText.text = "+" + coin;
 		if (MoneyImage != null) {
 			// SetShow then Hide replays the hide tween from the shown state; the object is
 			// deactivated 0.8 s later.

@@ -83,10 +83,9 @@ public class RoadMapCreator : MonoBehaviour
         mediumCountSave = mediumCount;
         hardCountSave = hardCount;
 
-        // The loop runs until some quota goes negative, which CreatOne never causes, so in
-        // practice it stops when the 1000-attempt cap runs out.
+        // The loop runs until every quota is used up, or the 1000-attempt cap runs out.
         int forTime = 1000;
-	    while (easyCountSave >= 0 && mediumCountSave >=0 && hardCountSave >= 0)
+	    while (easyCountSave > 0 || mediumCountSave > 0 || hardCountSave > 0)
         {
             CreatOne();
             forTime--;

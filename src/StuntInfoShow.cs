@@ -32,13 +32,14 @@ public class StuntInfoShow : MonoBehaviour {
                 {
                     Destroy(list[i].info.gameObject);
                     list.RemoveAt(i);
+                    i--;
                 }
             }
         }
 	}
     /// <summary>
-    /// Repeating the newest stunt adds to its score and restores full alpha instead of adding
-    /// another line.
+    /// Repeating the newest stunt adds to its score and restores its hold time and full alpha
+    /// instead of adding another line.
     /// </summary>
     public void AddNewSuntInfo(string sname, int score)
     {
@@ -62,6 +63,7 @@ public class StuntInfoShow : MonoBehaviour {
             else
             {
                 list[0].score += score;
+                list[0].keepTime = 1f;
                 list[0].info.color = new Color(1, 1, 1, 1);
                 list[0].SetText();
             }

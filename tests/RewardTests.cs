@@ -197,7 +197,7 @@ public class RewardTests : Scene
 		TimeManager.scale = 0.5f;
 		r.CoinRewardWithAnim(1);
 		Assert.Equal(650, Main.Sington().GetUserData().money);
-		Assert.Equal("+20", r.FlyText.text);
+		Assert.Equal("+100", r.FlyText.text);
 		Assert.Contains("GetReward", MasterAudio.Playing);
 		Host.Run(0.8f);
 		Assert.False(r.MoneyImage.activeSelf);

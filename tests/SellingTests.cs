@@ -153,7 +153,8 @@ public class SellingTests : Scene
 		Host.Run(3 / 60f);
 		Assert.Equal(new[] { "L", "Loading", "L" }, Host.LoadedLevels);
 
-		foreach (GameObject g in box.goods.ToList()) Hit(box, g, "OnTriggerExit");
+		Hit(box, box.goods[0], "OnTriggerExit");
+		Object.Destroy(box.goods[0]);
 		Host.Run(3.9f);
 		Assert.Equal(3, Host.LoadedLevels.Count);
 		Host.Run(0.2f);

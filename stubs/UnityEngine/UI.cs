@@ -76,7 +76,9 @@ namespace UnityEngine.UI
 
 		public abstract void ModifyVertices(List<UIVertex> verts);
 
+#if UNITY_EDITOR
 		protected virtual void OnValidate() { }
+#endif
 	}
 
 	public class Shadow : BaseVertexEffect

@@ -159,6 +159,7 @@ namespace UnityEngine.UI
 			this.ApplyShadow(verts, this.effectColor, start, verts.Count, 0, -num3);
 		}
 
+#if UNITY_EDITOR
 		protected override void OnValidate()
 		{
 			// Sends Inspector edits through the setter so out-of-range values get clamped and
@@ -166,5 +167,6 @@ namespace UnityEngine.UI
 			effectDistance = m_EffectDistance;
 			base.OnValidate();
 		}
+#endif
 	}
 }
