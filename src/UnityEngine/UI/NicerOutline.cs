@@ -89,28 +89,28 @@ namespace UnityEngine.UI
 		protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)
         {
             // Reserves room for doubling so the Adds in the loop do not reallocate repeatedly.
-            int num = verts.Count * 2;
-            if (verts.Capacity < num)
+            int neededCapacity = verts.Count * 2;
+            if (verts.Capacity < neededCapacity)
             {
-                verts.Capacity = num;
+                verts.Capacity = neededCapacity;
             }
             for (int i = start; i < end; i++)
             {
-                UIVertex uIVertex = verts[i];
-                verts.Add(uIVertex);
-                Vector3 position = uIVertex.position;
+                UIVertex vertex = verts[i];
+                verts.Add(vertex);
+                Vector3 position = vertex.position;
                 position.x += x;
                 position.y += y;
-                uIVertex.position = position;
-                Color32 color2 = color;
+                vertex.position = position;
+                Color32 newColor = color;
                 if (this.m_UseGraphicAlpha)
                 {
                     // Integer math scales the effect alpha by the vertex alpha, e.g. 128 with
                     // vertex alpha 128 gives 64.
-                    color2.a = (byte)((int)color2.a * (int)verts[i].color.a / 255);
+                    newColor.a = (byte)(newColor.a * verts[i].color.a / 255);
                 }
-                uIVertex.color = color2;
-                verts[i] = uIVertex;
+                vertex.color = newColor;
+                verts[i] = vertex;
             }
         }
         /// <summary>
@@ -124,39 +124,39 @@ namespace UnityEngine.UI
                 return;
             }
             Text text = GetComponent<Text>();
-            float num = 1f;
+            float scale = 1f;
             if (text && text.resizeTextForBestFit)
             {
                 // e.g. best-fit size 20 with max size 41 gives 20/40 = 0.5, halving the offsets.
-                num = (float)text.cachedTextGenerator.fontSizeUsedForBestFit / (float)(text.resizeTextMaxSize - 1);
+                scale = (float)text.cachedTextGenerator.fontSizeUsedForBestFit / (text.resizeTextMaxSize - 1);
             }
-            float num2 = this.effectDistance.x * num;
-            float num3 = this.effectDistance.y * num;
+            float distanceX = this.effectDistance.x * scale;
+            float distanceY = this.effectDistance.y * scale;
             int start = 0;
             int count = verts.Count;
-            this.ApplyShadow(verts, this.effectColor, start, verts.Count, num2, num3);
+            this.ApplyShadow(verts, this.effectColor, start, verts.Count, distanceX, distanceY);
             start = count;
             count = verts.Count;
-            this.ApplyShadow(verts, this.effectColor, start, verts.Count, num2, -num3);
+            this.ApplyShadow(verts, this.effectColor, start, verts.Count, distanceX, -distanceY);
             start = count;
             count = verts.Count;
-            this.ApplyShadow(verts, this.effectColor, start, verts.Count, -num2, num3);
+            this.ApplyShadow(verts, this.effectColor, start, verts.Count, -distanceX, distanceY);
             start = count;
             count = verts.Count;
-            this.ApplyShadow(verts, this.effectColor, start, verts.Count, -num2, -num3);
+            this.ApplyShadow(verts, this.effectColor, start, verts.Count, -distanceX, -distanceY);
             start = count;
             count = verts.Count;
 			// These last four passes offset along one axis only.
-			this.ApplyShadow(verts, this.effectColor, start, verts.Count, num2, 0);
+			this.ApplyShadow(verts, this.effectColor, start, verts.Count, distanceX, 0);
 			start = count;
 			count = verts.Count;
-			this.ApplyShadow(verts, this.effectColor, start, verts.Count, -num2, 0);
+			this.ApplyShadow(verts, this.effectColor, start, verts.Count, -distanceX, 0);
 			start = count;
 			count = verts.Count;
-			this.ApplyShadow(verts, this.effectColor, start, verts.Count, 0, num3);
+			this.ApplyShadow(verts, this.effectColor, start, verts.Count, 0, distanceY);
 			start = count;
 			count = verts.Count;
-			this.ApplyShadow(verts, this.effectColor, start, verts.Count, 0, -num3);
+			this.ApplyShadow(verts, this.effectColor, start, verts.Count, 0, -distanceY);
 		}
 
 #if UNITY_EDITOR
