@@ -60,22 +60,20 @@ public class RewardResponses : MonoBehaviour {
 	public IEnumerator DoAnim(Text numberText,Text numberText1, int from, int to, float time = 2f, Action callback = null)
 	{
 		float timer = 0f;
-        int target = int.Parse(numberText.text.ToString());
-        int targetcopy = target;
-        int target1 = int.Parse(numberText1.text.ToString());
-        int targetcopy1 = target1;
+        int start = int.Parse(numberText.text);
+        int start1 = int.Parse(numberText1.text);
 
         while (timer <= time)
         {
             // The last frame can push timer past time, so counters may briefly overshoot before
             // the final assignments.
             timer += Time.deltaTime;
-            numberText.text = (targetcopy + (int)((timer / time) * (to - from))).ToString();
-            numberText1.text = (targetcopy1 + (int)((timer / time) * (to - from))).ToString();
+            numberText.text = (start + (int)((timer / time) * (to - from))).ToString();
+            numberText1.text = (start1 + (int)((timer / time) * (to - from))).ToString();
             yield return null;
         }
         numberText1.text = to.ToString();
-        numberText.text = (target+from).ToString();
+        numberText.text = (start+from).ToString();
 
 
         if (callback != null)
