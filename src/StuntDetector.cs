@@ -58,12 +58,12 @@ public class StuntDetector : MonoBehaviour {
 			// Replaces each prefab-linked child outside the trigger layer with a fresh copy of its
 			// prefab at the same pose and scale.
 			if(list[i].layer != SRLayers.Trigger.index && list[i].GetComponent<PrefabEvolution.EvolvePrefab>() != null){
-				GameObject gg = Instantiate(list[i].GetComponent<PrefabEvolution.EvolvePrefab>().Prefab) as GameObject;
-				gg.transform.parent = transform;
-				gg.transform.position = list[i].transform.position;
-				gg.transform.localScale = list[i].transform.localScale;
-				gg.transform.rotation = list[i].transform.rotation;
-				gg.name = list[i].GetComponent<PrefabEvolution.EvolvePrefab>().Prefab.name;
+				GameObject copy = Instantiate(list[i].GetComponent<PrefabEvolution.EvolvePrefab>().Prefab) as GameObject;
+				copy.transform.parent = transform;
+				copy.transform.position = list[i].transform.position;
+				copy.transform.localScale = list[i].transform.localScale;
+				copy.transform.rotation = list[i].transform.rotation;
+				copy.name = list[i].GetComponent<PrefabEvolution.EvolvePrefab>().Prefab.name;
 			}
 		}
 		// Originals are destroyed only after all copies exist.
